@@ -38,7 +38,6 @@ namespace SerialKILLER
                 {
                     var formatter = new System.Xml.Serialization.XmlSerializer(typeof(T));
                     stream = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
-                    formatter.Serialize(stream, VERSION);
                     formatter.Serialize(stream, settings);
                 }
             }
@@ -71,8 +70,6 @@ namespace SerialKILLER
                 {
                     var formatter = new System.Xml.Serialization.XmlSerializer(typeof(T));
                     stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.None);
-                    int isOurVersion = (int)formatter.Deserialize(stream);
-                    Debug.Assert(isOurVersion == VERSION);
                     settings = (T)formatter.Deserialize(stream);
                 }
             }
