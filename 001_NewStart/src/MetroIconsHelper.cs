@@ -5,7 +5,7 @@ namespace NewStart
     /// standard glyph. It shows as an icon only when the control's Font maps that code point, and
     /// may show as a box or blank in any other font.
     /// </summary>
-    internal class MetroIconsHelper
+    internal class MetroHelper
     {
         /// <summary>
         /// The search icon string.
@@ -88,6 +88,14 @@ namespace NewStart
         public static string CircledBackwardIcon
         {
             get { return "\uE0BA"; }
+        }
+
+        /// <summary>
+        /// The power button icon string.
+        /// </summary>
+        public static string PowerIcon
+        {
+            get { return "\uE0A2"; }
         }
     }
 }
