@@ -261,7 +261,7 @@ namespace NewStart
             this.tableLayoutPanel1.ColumnCount = 2;
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 50F));
-            this.tableLayoutPanel1.Controls.Add(this.label2, 0, 0);
+            this.tableLayoutPanel1.Controls.Add(this.label2, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel2, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel3, 1, 1);
             this.tableLayoutPanel1.Dock = DockStyle.Fill;
@@ -746,6 +746,531 @@ namespace NewStart
             this.tableLayoutPanel1.PerformLayout();
             ((ISupportInitialize)(this.pictureBox1)).EndInit();
             this.contextMenuStrip1.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+    }
+
+    // This is the start button. It is the main window of the program and stays at the bottom-left of the screen.
+    public class CycleForm : Form
+    {
+        public static MenuForm m; // The one menu, it is reused every time Start is clicked
+        public static AppForm a; // The list of all the apps, opened by the forward arrow of the menu
+        private static bool stop = false; // Set by Stop, the program ends when the menu has closed
+        private Button button1;
+
+        public CycleForm()
+        {
+            InitializeComponent();
+            // On the bottom edge of the screen, so the menu opens just above it.
+            this.Location = new Point(Screen.PrimaryScreen.Bounds.Left, Screen.PrimaryScreen.Bounds.Bottom - this.Height);
+
+            m = new MenuForm();
+            a = new AppForm();
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            m.openAppForm = false;
+            m.ShowDialog();
+            // Exit closes the menu first, and the program ends here once the menu is gone.
+            if (stop)
+                Application.Exit();
+            // The forward arrow closes the menu with openAppForm set, and then we show the apps.
+            else if (m.openAppForm)
+                a.ShowDialog();
+        }
+
+        // This ends the program. Mono would not end the program from inside the menu (a dialog), so the menu closes first.
+        public static void Stop()
+        {
+            SettingsHelper.SaveSettings();
+            MouseHelper.Dispose();
+            stop = true;
+            m.Close();
+        }
+
+        private void InitializeComponent()
+        {
+            this.button1 = new Button();
+            this.SuspendLayout();
+            // 
+            // button1
+            // 
+            this.button1.Dock = DockStyle.Fill;
+            this.button1.Location = new Point(0, 0);
+            this.button1.Name = "button1";
+            this.button1.Size = new Size(100, 40);
+            this.button1.TabIndex = 0;
+            this.button1.Text = "Start";
+            this.button1.Click += new EventHandler(this.button1_Click);
+            // 
+            // CycleForm
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.FromArgb(0, 64, 80);
+            this.ClientSize = new Size(100, 40);
+            this.Controls.Add(this.button1);
+            this.ForeColor = Color.White;
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.Name = "CycleForm";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.Manual;
+            this.Text = "NewStart";
+            this.TopMost = true;
+            this.ResumeLayout(false);
+        }
+    }
+
+    // This form lists all the apps from the start menu folders. It is shown at the same place as the menu.
+    public class AppForm : Form
+    {
+        public Color back; // The background color, the menu hands it over when it loads
+        private TableLayoutPanel tableLayoutPanel1;
+        private Label label1;
+        private FlowLayoutPanel flowLayoutPanel1;
+        private ContextMenuStrip contextMenuStrip1;
+        private ToolStripMenuItem pinToStartToolStripMenuItem;
+        private IContainer components = null;
+
+        public AppForm()
+        {
+            InitializeComponent();
+            label1.Text = MetroHelper.CircledBackwardIcon;
+        }
+
+        private void AppForm_Load(object sender, EventArgs e)
+        {
+            this.BackColor = back;
+            this.Location = CycleForm.m.Location;
+
+            // The list is made again every time, so new or removed shortcuts show up
+            while (flowLayoutPanel1.Controls.Count > 0)
+                flowLayoutPanel1.Controls[0].Dispose();
+            List<string> files = new List<string>();
+            foreach (Environment.SpecialFolder folder in new Environment.SpecialFolder[] { Environment.SpecialFolder.ApplicationData, Environment.SpecialFolder.CommonApplicationData })
+            {
+                string programs = System.IO.Path.Combine(Environment.GetFolderPath(folder), "Microsoft", "Windows", "Start Menu", "Programs");
+                if (System.IO.Directory.Exists(programs))
+                    files.AddRange(System.IO.Directory.GetFiles(programs, "*.lnk", System.IO.SearchOption.AllDirectories));
+            }
+            int width = flowLayoutPanel1.ClientSize.Width - SystemInformation.VerticalScrollBarWidth - 6;
+            foreach (string file in files.OrderBy(f => System.IO.Path.GetFileNameWithoutExtension(f)))
+            {
+                Button button = new Button();
+                // The size is set from the text below, it does not grow or stretch in the list
+                button.AutoSize = false;
+                button.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+                button.Text = System.IO.Path.GetFileNameWithoutExtension(file);
+                button.Tag = file; // The button keeps the path of its shortcut
+                button.Size = new Size(width, Button.GetButtonHeight(button.Text, width));
+                button.ContextMenuStrip = contextMenuStrip1;
+                button.Click += new EventHandler(this.button_Click);
+                flowLayoutPanel1.Controls.Add(button);
+            }
+        }
+
+        private void button_Click(object sender, EventArgs e)
+        {
+            Process.Start((string)((Button)sender).Tag);
+            this.Close();
+        }
+
+        private void pinToStartToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Button button = (Button)contextMenuStrip1.SourceControl;
+            TilesHelper.AddTile(new TileInfo() { name = button.Text, path = (string)button.Tag });
+        }
+
+        private void label1_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// The same 320 by 600 layout as the menu: the list of apps, and the back glyph at the place of the forward glyph.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.tableLayoutPanel1 = new TableLayoutPanel();
+            this.label1 = new Label();
+            this.flowLayoutPanel1 = new FlowLayoutPanel();
+            this.contextMenuStrip1 = new ContextMenuStrip(this.components);
+            this.pinToStartToolStripMenuItem = new ToolStripMenuItem();
+            this.tableLayoutPanel1.SuspendLayout();
+            this.contextMenuStrip1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // tableLayoutPanel1
+            // 
+            this.tableLayoutPanel1.BackColor = Color.Transparent;
+            this.tableLayoutPanel1.ColumnCount = 2;
+            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 50F));
+            this.tableLayoutPanel1.Controls.Add(this.label1, 1, 0);
+            this.tableLayoutPanel1.Controls.Add(this.flowLayoutPanel1, 0, 0);
+            this.tableLayoutPanel1.Dock = DockStyle.Fill;
+            this.tableLayoutPanel1.Location = new Point(0, 0);
+            this.tableLayoutPanel1.Name = "tableLayoutPanel1";
+            this.tableLayoutPanel1.RowCount = 2;
+            this.tableLayoutPanel1.SetRowSpan(this.flowLayoutPanel1, 2);
+            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 47F));
+            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            this.tableLayoutPanel1.Size = new Size(320, 600);
+            this.tableLayoutPanel1.TabIndex = 0;
+            // 
+            // label1
+            // 
+            this.label1.Dock = DockStyle.Fill;
+            this.label1.Font = new Font("Segoe UI Symbol", 19.5F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.label1.ForeColor = Color.White;
+            this.label1.Location = new Point(273, 0);
+            this.label1.Name = "label1";
+            this.label1.Size = new Size(44, 47);
+            this.label1.TabIndex = 1;
+            this.label1.TextAlign = ContentAlignment.MiddleCenter;
+            this.label1.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+            this.label1.Click += new EventHandler(this.label1_Click);
+            // 
+            // flowLayoutPanel1
+            // 
+            this.flowLayoutPanel1.AutoScroll = true;
+            this.flowLayoutPanel1.Dock = DockStyle.Fill;
+            this.flowLayoutPanel1.FlowDirection = FlowDirection.TopDown;
+            this.flowLayoutPanel1.Location = new Point(3, 3);
+            this.flowLayoutPanel1.Name = "flowLayoutPanel1";
+            this.flowLayoutPanel1.Padding = new Padding(3);
+            this.flowLayoutPanel1.Size = new Size(264, 594);
+            this.flowLayoutPanel1.TabIndex = 0;
+            this.flowLayoutPanel1.WrapContents = false;
+            // 
+            // contextMenuStrip1
+            // 
+            this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] {
+            this.pinToStartToolStripMenuItem});
+            this.contextMenuStrip1.Name = "contextMenuStrip1";
+            this.contextMenuStrip1.Size = new Size(153, 26);
+            // 
+            // pinToStartToolStripMenuItem
+            // 
+            this.pinToStartToolStripMenuItem.Name = "pinToStartToolStripMenuItem";
+            this.pinToStartToolStripMenuItem.Size = new Size(152, 22);
+            this.pinToStartToolStripMenuItem.Text = "Pin to Start";
+            this.pinToStartToolStripMenuItem.Click += new EventHandler(this.pinToStartToolStripMenuItem_Click);
+            // 
+            // AppForm
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.FromArgb(0, 64, 80);
+            this.ClientSize = new Size(320, 600);
+            this.Controls.Add(this.tableLayoutPanel1);
+            this.ForeColor = Color.White;
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.Name = "AppForm";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.Manual;
+            this.Text = "Apps";
+            this.TopMost = true;
+            this.Load += new EventHandler(this.AppForm_Load);
+            this.tableLayoutPanel1.ResumeLayout(false);
+            this.contextMenuStrip1.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+    }
+
+    // This form shows the settings, one checkbox for every setting
+    public class SettingsForm : Form
+    {
+        private FlowLayoutPanel flowLayoutPanel1;
+        private CheckBox checkBox1;
+        private CheckBox checkBox2;
+        private CheckBox checkBox3;
+        private CheckBox checkBox4;
+        private CheckBox checkBox5;
+        private CheckBox checkBox6;
+        private Button button1;
+
+        public SettingsForm()
+        {
+            InitializeComponent();
+            this.Text = "NewStart " + Program.programVersion;
+            checkBox1.Checked = SettingsHelper.settings.dpaddirections;
+            checkBox2.Checked = SettingsHelper.settings.startinheritex;
+            checkBox3.Checked = SettingsHelper.settings.multiTileClick;
+            checkBox4.Checked = SettingsHelper.settings.TouchMode;
+            checkBox5.Checked = SettingsHelper.settings.TouchModeEX;
+            checkBox6.Checked = SettingsHelper.settings.ControllerMode;
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            SettingsHelper.settings.dpaddirections = checkBox1.Checked;
+            SettingsHelper.settings.startinheritex = checkBox2.Checked;
+            SettingsHelper.settings.multiTileClick = checkBox3.Checked;
+            SettingsHelper.settings.TouchMode = checkBox4.Checked;
+            SettingsHelper.settings.TouchModeEX = checkBox5.Checked;
+            SettingsHelper.settings.ControllerMode = checkBox6.Checked;
+            SettingsHelper.SaveSettings();
+            this.Close();
+        }
+
+        private void InitializeComponent()
+        {
+            this.flowLayoutPanel1 = new FlowLayoutPanel();
+            this.checkBox1 = new CheckBox();
+            this.checkBox2 = new CheckBox();
+            this.checkBox3 = new CheckBox();
+            this.checkBox4 = new CheckBox();
+            this.checkBox5 = new CheckBox();
+            this.checkBox6 = new CheckBox();
+            this.button1 = new Button();
+            this.flowLayoutPanel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // flowLayoutPanel1
+            // 
+            this.flowLayoutPanel1.Controls.Add(this.checkBox1);
+            this.flowLayoutPanel1.Controls.Add(this.checkBox2);
+            this.flowLayoutPanel1.Controls.Add(this.checkBox3);
+            this.flowLayoutPanel1.Controls.Add(this.checkBox4);
+            this.flowLayoutPanel1.Controls.Add(this.checkBox5);
+            this.flowLayoutPanel1.Controls.Add(this.checkBox6);
+            this.flowLayoutPanel1.Controls.Add(this.button1);
+            this.flowLayoutPanel1.Dock = DockStyle.Fill;
+            this.flowLayoutPanel1.FlowDirection = FlowDirection.TopDown;
+            this.flowLayoutPanel1.Location = new Point(0, 0);
+            this.flowLayoutPanel1.Name = "flowLayoutPanel1";
+            this.flowLayoutPanel1.Padding = new Padding(10);
+            this.flowLayoutPanel1.Size = new Size(220, 220);
+            this.flowLayoutPanel1.TabIndex = 0;
+            // 
+            // checkBox1
+            // 
+            this.checkBox1.AutoSize = true;
+            this.checkBox1.Name = "checkBox1";
+            this.checkBox1.TabIndex = 0;
+            this.checkBox1.Text = "dpaddirections";
+            // 
+            // checkBox2
+            // 
+            this.checkBox2.AutoSize = true;
+            this.checkBox2.Name = "checkBox2";
+            this.checkBox2.TabIndex = 1;
+            this.checkBox2.Text = "startinheritex";
+            // 
+            // checkBox3
+            // 
+            this.checkBox3.AutoSize = true;
+            this.checkBox3.Name = "checkBox3";
+            this.checkBox3.TabIndex = 2;
+            this.checkBox3.Text = "multiTileClick";
+            // 
+            // checkBox4
+            // 
+            this.checkBox4.AutoSize = true;
+            this.checkBox4.Name = "checkBox4";
+            this.checkBox4.TabIndex = 3;
+            this.checkBox4.Text = "TouchMode";
+            // 
+            // checkBox5
+            // 
+            this.checkBox5.AutoSize = true;
+            this.checkBox5.Name = "checkBox5";
+            this.checkBox5.TabIndex = 4;
+            this.checkBox5.Text = "TouchModeEX";
+            // 
+            // checkBox6
+            // 
+            this.checkBox6.AutoSize = true;
+            this.checkBox6.Name = "checkBox6";
+            this.checkBox6.TabIndex = 5;
+            this.checkBox6.Text = "ControllerMode";
+            // 
+            // button1
+            // 
+            this.button1.AutoSize = false;
+            this.button1.Name = "button1";
+            this.button1.Size = new Size(150, 20);
+            this.button1.TabIndex = 6;
+            this.button1.Text = "Save";
+            this.button1.Click += new EventHandler(this.button1_Click);
+            // 
+            // SettingsForm
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.FromArgb(0, 64, 80);
+            this.ClientSize = new Size(220, 220);
+            this.Controls.Add(this.flowLayoutPanel1);
+            this.ForeColor = Color.White;
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.Name = "SettingsForm";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.flowLayoutPanel1.ResumeLayout(false);
+            this.flowLayoutPanel1.PerformLayout();
+            this.ResumeLayout(false);
+        }
+    }
+
+    // This form changes the name, path and icon of a tile
+    public class EditTile : Form
+    {
+        private Tile tile; // The tile that is being edited
+        private TableLayoutPanel tableLayoutPanel1;
+        private Label label1;
+        private Label label2;
+        private Label label3;
+        private TextBox textBox1;
+        private TextBox textBox2;
+        private TextBox textBox3;
+        private Button button1;
+
+        public EditTile(Tile tile)
+        {
+            InitializeComponent();
+            this.tile = tile;
+            textBox1.Text = tile.Text;
+            textBox2.Text = tile.path;
+            textBox3.Text = tile.iconpath;
+            this.Show(); // Nobody keeps the form, so it shows itself
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            // A tile without a path can not start anything, so the form stays open
+            if (textBox2.Text == "")
+                return;
+            tile.Text = textBox1.Text;
+            tile.path = textBox2.Text;
+            tile.iconpath = textBox3.Text;
+            // With no custom icon, the image comes from the target path, just like a new tile.
+            if (tile.iconpath == "")
+                tile.Image = ShortcutsHelper.GetIcon(tile.path);
+            else
+                tile.Image = Image.FromFile(tile.iconpath);
+            CycleForm.m.SaveTiles();
+            SettingsHelper.SaveSettings();
+            this.Close();
+        }
+
+        private void InitializeComponent()
+        {
+            this.tableLayoutPanel1 = new TableLayoutPanel();
+            this.label1 = new Label();
+            this.label2 = new Label();
+            this.label3 = new Label();
+            this.textBox1 = new TextBox();
+            this.textBox2 = new TextBox();
+            this.textBox3 = new TextBox();
+            this.button1 = new Button();
+            this.tableLayoutPanel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // tableLayoutPanel1
+            // 
+            this.tableLayoutPanel1.ColumnCount = 2;
+            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 50F));
+            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            this.tableLayoutPanel1.Controls.Add(this.label1, 0, 0);
+            this.tableLayoutPanel1.Controls.Add(this.textBox1, 1, 0);
+            this.tableLayoutPanel1.Controls.Add(this.label2, 0, 1);
+            this.tableLayoutPanel1.Controls.Add(this.textBox2, 1, 1);
+            this.tableLayoutPanel1.Controls.Add(this.label3, 0, 2);
+            this.tableLayoutPanel1.Controls.Add(this.textBox3, 1, 2);
+            this.tableLayoutPanel1.Controls.Add(this.button1, 1, 3);
+            this.tableLayoutPanel1.Dock = DockStyle.Fill;
+            this.tableLayoutPanel1.Location = new Point(0, 0);
+            this.tableLayoutPanel1.Name = "tableLayoutPanel1";
+            this.tableLayoutPanel1.Padding = new Padding(5);
+            this.tableLayoutPanel1.RowCount = 4;
+            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 28F));
+            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 28F));
+            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 28F));
+            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            this.tableLayoutPanel1.Size = new Size(320, 124);
+            this.tableLayoutPanel1.TabIndex = 0;
+            // 
+            // label1
+            // 
+            this.label1.Anchor = AnchorStyles.Left;
+            this.label1.AutoSize = true;
+            this.label1.Name = "label1";
+            this.label1.TabIndex = 0;
+            this.label1.Text = "Name";
+            // 
+            // textBox1
+            // 
+            this.textBox1.Dock = DockStyle.Fill;
+            this.textBox1.Name = "textBox1";
+            this.textBox1.TabIndex = 1;
+            // 
+            // label2
+            // 
+            this.label2.Anchor = AnchorStyles.Left;
+            this.label2.AutoSize = true;
+            this.label2.Name = "label2";
+            this.label2.TabIndex = 2;
+            this.label2.Text = "Path";
+            // 
+            // textBox2
+            // 
+            this.textBox2.Dock = DockStyle.Fill;
+            this.textBox2.Name = "textBox2";
+            this.textBox2.TabIndex = 3;
+            // 
+            // label3
+            // 
+            this.label3.Anchor = AnchorStyles.Left;
+            this.label3.AutoSize = true;
+            this.label3.Name = "label3";
+            this.label3.TabIndex = 4;
+            this.label3.Text = "Icon";
+            // 
+            // textBox3
+            // 
+            this.textBox3.Dock = DockStyle.Fill;
+            this.textBox3.Name = "textBox3";
+            this.textBox3.TabIndex = 5;
+            // 
+            // button1
+            // 
+            this.button1.AutoSize = false;
+            this.button1.Name = "button1";
+            this.button1.Size = new Size(150, 20);
+            this.button1.TabIndex = 6;
+            this.button1.Text = "Save";
+            this.button1.Click += new EventHandler(this.button1_Click);
+            // 
+            // EditTile
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.FromArgb(0, 64, 80);
+            this.ClientSize = new Size(320, 124);
+            this.Controls.Add(this.tableLayoutPanel1);
+            this.ForeColor = Color.White;
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.Name = "EditTile";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Edit Tile";
+            this.TopMost = true;
+            this.tableLayoutPanel1.ResumeLayout(false);
+            this.tableLayoutPanel1.PerformLayout();
             this.ResumeLayout(false);
         }
     }
