@@ -82,7 +82,7 @@ namespace NewStart.Tests
         }
 
         [Fact]
-        public void XmlSaveLoadsBack()
+        public void XmlSaveLoadsBackAndAFailedSaveThrows()
         {
             string file = Path.GetTempFileName();
             Settings settings = new Settings() { TouchMode = false };
@@ -93,6 +93,8 @@ namespace NewStart.Tests
 
             Assert.False(loaded.TouchMode);
             Assert.Equal("a.exe", loaded.tiles.Single().path);
+            // A folder can't be written as a file
+            Assert.Throws<UnauthorizedAccessException>(() => new Manager<Settings>(SerializerType.Binary).Save(settings, Path.GetTempPath()));
         }
 
         [Fact]

@@ -195,8 +195,15 @@ namespace NewStart
 
         public static void SaveSettings()
         {
-            Directory.CreateDirectory(folder);
-            manager.Save(settings, file);
+            try
+            {
+                Directory.CreateDirectory(folder);
+                manager.Save(settings, file);
+            }
+            catch (Exception e) // Whatever was closing goes on, but the user has to know that the settings are not kept
+            {
+                MessageBox.Show("The settings could not be saved: " + e.Message, "NewStart");
+            }
         }
     }
 

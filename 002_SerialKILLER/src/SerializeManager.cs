@@ -43,6 +43,7 @@ namespace SerialKILLER
             }
             catch
             {
+                throw; // The caller has to know that the settings were not saved
             }
             finally
             {
