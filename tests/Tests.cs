@@ -79,6 +79,12 @@ namespace NewStart.Tests
             Assert.False(SettingsHelper.settings.ControllerMode);
             Assert.Equal(new[] { "one", "two" }, SettingsHelper.settings.tiles.Select(t => t.name));
             Assert.Equal(new[] { true, false }, SettingsHelper.settings.tiles.Select(t => t.largetile));
+
+            // A tile that can't be loaded, here for a missing icon, leaves the tiles after it loaded
+            Tiles();
+            SettingsHelper.settings.tiles.Insert(0, new TileInfo() { name = "gone", path = Exe, icon = "missing.png" });
+            CycleForm.m.LoadTiles();
+            Assert.Equal(new[] { "one", "two" }, Panel.Controls.Cast<Tile>().Select(t => t.Text));
         }
 
         [Fact]

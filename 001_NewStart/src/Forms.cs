@@ -49,17 +49,16 @@ namespace NewStart
         public void LoadTiles()
         {
             //Load folders
-            try
+            foreach (TileInfo t in SettingsHelper.settings.tiles)
             {
-                // An exception from any tile ends the loop silently, so later tiles are not
-                // loaded.
-                foreach (TileInfo t in SettingsHelper.settings.tiles)
+                // A tile that throws is skipped silently, so the later tiles are still loaded.
+                try
                 {
                     TilesHelper.AddTile(t);
                 }
+                catch
+                { }
             }
-            catch
-            { }
         }
         public void SaveTiles()
         {
