@@ -105,8 +105,11 @@ namespace NewStart
             // If the mouse hovers, add wrapping border in modified color
             if (mouseover)
             {
-                Pen border = new Pen(Color.FromArgb(29, 93, 110));
-                g.DrawRectangle(border, bounds);
+                // DrawRectangle takes one pixel more than its width and height, so the border is one smaller to stay inside
+                using (Pen border = new Pen(Color.FromArgb(29, 93, 110)))
+                {
+                    g.DrawRectangle(border, 0, 0, this.Width - 1, this.Height - 1);
+                }
             }
         }
 
