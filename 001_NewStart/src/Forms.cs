@@ -80,9 +80,11 @@ namespace NewStart
         {
             try
             {
-                // Saving first keeps the current order and sizes across Clear.
+                // Saving first keeps the current order and sizes across the clearing.
                 SaveTiles();
-                flowLayoutPanel1.Controls.Clear();
+                // Disposing a tile takes it out of the panel and lets go of its image and icon file.
+                while (flowLayoutPanel1.Controls.Count > 0)
+                    flowLayoutPanel1.Controls[0].Dispose();
                 LoadTiles();
             }
             catch
@@ -636,6 +638,9 @@ namespace NewStart
             {
                 components.Dispose();
             }
+            // The picture box does not dispose its image, and an image from a file keeps that file locked
+            if (disposing && (pictureBox1.Image != null))
+                pictureBox1.Image.Dispose();
             base.Dispose(disposing);
         }
 
