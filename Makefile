@@ -18,6 +18,6 @@ test: build
 	XDG_CONFIG_HOME=$$(mktemp -d) mono $(NUGET)/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Debug/net48/NewStart.Tests.dll
 
 run: build
-	mono 001_NewStart/bin/Debug/net48/NewStart.exe
+	mono NewStart/bin/Debug/net48/NewStart.exe
 
 .PHONY: build test run
