@@ -179,12 +179,12 @@ namespace NewStart.Tests
             MouseEventArgs outside = new MouseEventArgs(MouseButtons.Left, 1, menu.Right + 10, menu.Top + 10, 0);
 
             power.Show(menu, Point.Empty);
-            Raise(menu, "DxHelper_MouseClick", outside);
+            Raise(menu, "MouseHelper_MouseClick", outside);
             Assert.False(menu.IsDisposed);
             power.Close();
-            Raise(menu, "DxHelper_MouseClick", inside);
+            Raise(menu, "MouseHelper_MouseClick", inside);
             Assert.False(menu.IsDisposed);
-            Raise(menu, "DxHelper_MouseClick", outside);
+            Raise(menu, "MouseHelper_MouseClick", outside);
             Assert.True(menu.IsDisposed);
         }
 

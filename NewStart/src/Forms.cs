@@ -44,7 +44,7 @@ namespace NewStart
             this.MouseWheel += new MouseEventHandler(MenuForm_MouseWheel);
             // The click handler does nothing until MouseHelper.Enabled is set in Shown, and it is
             // cleared again in FormClosing.
-            MouseHelper.MouseClick += new MouseEventHandler(DxHelper_MouseClick);
+            MouseHelper.MouseClick += new MouseEventHandler(MouseHelper_MouseClick);
         }
         public void LoadTiles()
         {
@@ -90,7 +90,7 @@ namespace NewStart
             catch
             { }
         }
-        private void DxHelper_MouseClick(object sender, MouseEventArgs e) //A mouse click has been registered
+        private void MouseHelper_MouseClick(object sender, MouseEventArgs e) //A mouse click has been registered
         {
             // If we clicked outside the menu and the context menu is not visible, close everything
             if (PointsHelper.OutMenu(e.Location, this) && !(contextMenuStrip1.Visible))
