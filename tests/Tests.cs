@@ -13,7 +13,7 @@ using Xunit;
 
 namespace NewStart.Tests
 {
-    // The forms are made as the program makes them: one CycleForm, which makes the menu (CycleForm.m) and the apps list (CycleForm.a).
+    // The forms are made as the program makes them: one CycleForm, which makes the menu (CycleForm.menuForm) and the apps list (CycleForm.appForm).
     public class Tests
     {
         static readonly string Exe = typeof(CycleForm).Assembly.Location;
@@ -25,7 +25,7 @@ namespace NewStart.Tests
             new CycleForm();
         }
 
-        static FlowLayoutPanel Panel { get { return CycleForm.m.flowLayoutPanel1; } }
+        static FlowLayoutPanel Panel { get { return CycleForm.menuForm.flowLayoutPanel1; } }
 
         static T Field<T>(object o, string name)
         {
@@ -70,7 +70,7 @@ namespace NewStart.Tests
         {
             Tiles("one", "two")[0].LargeTile = true;
             SettingsHelper.settings.ControllerMode = false;
-            CycleForm.m.SaveTiles();
+            CycleForm.menuForm.SaveTiles();
             SettingsHelper.SaveSettings();
 
             SettingsHelper.settings = new Settings();
@@ -83,7 +83,7 @@ namespace NewStart.Tests
             // A tile that can't be loaded, here for a missing icon, leaves the tiles after it loaded
             Tiles();
             SettingsHelper.settings.tiles.Insert(0, new TileInfo() { name = "gone", path = Exe, icon = "missing.png" });
-            CycleForm.m.LoadTiles();
+            CycleForm.menuForm.LoadTiles();
             Assert.Equal(new[] { "one", "two" }, Panel.Controls.Cast<Tile>().Select(t => t.Text));
         }
 
@@ -121,7 +121,7 @@ namespace NewStart.Tests
             List<Tile> tiles = Tiles("a", "b", "c");
             Point target = Panel.PointToScreen(new Point(tiles[0].Left + 10, tiles[0].Top + 10));
 
-            Raise(CycleForm.m, "flowLayoutPanel1_DragDrop", new DragEventArgs(new DataObject(tiles[2]), 0, target.X, target.Y, DragDropEffects.Move, DragDropEffects.Move));
+            Raise(CycleForm.menuForm, "flowLayoutPanel1_DragDrop", new DragEventArgs(new DataObject(tiles[2]), 0, target.X, target.Y, DragDropEffects.Move, DragDropEffects.Move));
 
             Assert.Equal(new[] { "c", "a", "b" }, Panel.Controls.Cast<Tile>().Select(t => t.Text));
         }
@@ -198,15 +198,15 @@ namespace NewStart.Tests
             File.Copy(Exe, Path.Combine(programs, "c.txt"), true);
             Tiles();
 
-            CycleForm.a.Show();
-            FlowLayoutPanel list = Field<FlowLayoutPanel>(CycleForm.a, "flowLayoutPanel1");
+            CycleForm.appForm.Show();
+            FlowLayoutPanel list = Field<FlowLayoutPanel>(CycleForm.appForm, "flowLayoutPanel1");
             Assert.Equal(new[] { "a", "b" }, list.Controls.Cast<Control>().Select(c => c.Text));
             // A right-click reaches the app's button as WM_CONTEXTMENU, which opens its menu
             Control app = list.Controls[0];
             Point p = app.PointToScreen(Point.Empty);
             Send(app, 0x7B, (IntPtr)((p.Y << 16) | p.X));
-            Field<ContextMenuStrip>(CycleForm.a, "contextMenuStrip1").Items[0].PerformClick();
-            CycleForm.a.Hide();
+            Field<ContextMenuStrip>(CycleForm.appForm, "contextMenuStrip1").Items[0].PerformClick();
+            CycleForm.appForm.Hide();
 
             Tile tile = Panel.Controls.Cast<Tile>().Single();
             Assert.Equal("a", tile.Text);

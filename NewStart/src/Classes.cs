@@ -272,18 +272,18 @@ namespace NewStart
     {
         public static void AddTile(TileInfo t)
         {
-            CycleForm.m.flowLayoutPanel1.Controls.Add(new Tile(t.largetile, t.name, t.path, t.icon));
+            CycleForm.menuForm.flowLayoutPanel1.Controls.Add(new Tile(t.largetile, t.name, t.path, t.icon));
         }
 
         public static void RemoveTile(Tile t)
         {
-            CycleForm.m.flowLayoutPanel1.Controls.Remove(t);
+            CycleForm.menuForm.flowLayoutPanel1.Controls.Remove(t);
             t.Dispose();
         }
 
         public static void ReloadLayout()
         {
-            CycleForm.m.ReloadTiles();
+            CycleForm.menuForm.ReloadTiles();
         }
     }
 

@@ -167,7 +167,7 @@ namespace NewStart
 
         private void MenuForm_Load(object sender, EventArgs e)
         {
-            CycleForm.a.back = this.BackColor;
+            CycleForm.appForm.back = this.BackColor;
 
             // Tiles are loaded only into an empty panel, so loading again does not duplicate them.
             if (flowLayoutPanel1.Controls.Count == 0)
@@ -611,7 +611,7 @@ namespace NewStart
             if ((Math.Abs(current.X - lastMousePos.X) >= 20 || Math.Abs(current.Y - lastMousePos.Y) >= 20) && e.Button == MouseButtons.Left)
             {
                 // The drag data is the tile itself, which DragDrop reads back by type Tile.
-                CycleForm.m.flowLayoutPanel1.DoDragDrop(this, DragDropEffects.Move);
+                CycleForm.menuForm.flowLayoutPanel1.DoDragDrop(this, DragDropEffects.Move);
             }
         }
 
@@ -757,8 +757,8 @@ namespace NewStart
     // This is the start button. It is the main window of the program and stays at the bottom-left of the screen.
     public class CycleForm : Form
     {
-        public static MenuForm m; // The one menu, it is reused every time Start is clicked
-        public static AppForm a; // The list of all the apps, opened by the forward arrow of the menu
+        public static MenuForm menuForm; // The one menu, it is reused every time Start is clicked
+        public static AppForm appForm; // The list of all the apps, opened by the forward arrow of the menu
         private static bool stop = false; // Set by Stop, the program ends when the menu has closed
         private Button button1;
 
@@ -768,20 +768,20 @@ namespace NewStart
             // On the bottom edge of the screen, so the menu opens just above it.
             this.Location = new Point(Screen.PrimaryScreen.Bounds.Left, Screen.PrimaryScreen.Bounds.Bottom - this.Height);
 
-            m = new MenuForm();
-            a = new AppForm();
+            menuForm = new MenuForm();
+            appForm = new AppForm();
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
-            m.openAppForm = false;
-            m.ShowDialog();
+            menuForm.openAppForm = false;
+            menuForm.ShowDialog();
             // Exit closes the menu first, and the program ends here once the menu is gone.
             if (stop)
                 Application.Exit();
             // The forward arrow closes the menu with openAppForm set, and then we show the apps.
-            else if (m.openAppForm)
-                a.ShowDialog();
+            else if (menuForm.openAppForm)
+                appForm.ShowDialog();
         }
 
         // This ends the program. Mono would not end the program from inside the menu (a dialog), so the menu closes first.
@@ -790,7 +790,7 @@ namespace NewStart
             SettingsHelper.SaveSettings();
             MouseHelper.Dispose();
             stop = true;
-            m.Close();
+            menuForm.Close();
         }
 
         private void InitializeComponent()
@@ -847,7 +847,7 @@ namespace NewStart
         private void AppForm_Load(object sender, EventArgs e)
         {
             this.BackColor = back;
-            this.Location = CycleForm.m.Location;
+            this.Location = CycleForm.menuForm.Location;
 
             // The list is made again every time, so new or removed shortcuts show up
             while (flowLayoutPanel1.Controls.Count > 0)
@@ -1166,7 +1166,7 @@ namespace NewStart
                 tile.Image = ShortcutsHelper.GetIcon(tile.path);
             else
                 tile.Image = Image.FromFile(tile.iconpath);
-            CycleForm.m.SaveTiles();
+            CycleForm.menuForm.SaveTiles();
             SettingsHelper.SaveSettings();
             this.Close();
         }
