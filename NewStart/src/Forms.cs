@@ -23,7 +23,7 @@ namespace NewStart
         private ContextMenuStrip contextMenuStrip1;
         private ToolStripMenuItem turnOffToolStripMenuItem;
         private ToolStripMenuItem rebootToolStripMenuItem;
-        private ToolStripMenuItem lockScreenToolStripMenuItem;
+        private ToolStripMenuItem logOffToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripMenuItem newStartToolStripMenuItem;
         private ToolStripMenuItem settingsToolStripMenuItem;
@@ -203,7 +203,7 @@ namespace NewStart
             PowerHelper.ExitWindows(RestartOptions.Reboot, false);
         }
 
-        private void lockScreenToolStripMenuItem_Click(object sender, EventArgs e)
+        private void logOffToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SaveTiles();
             SettingsHelper.SaveSettings();
@@ -245,7 +245,7 @@ namespace NewStart
             this.contextMenuStrip1 = new ContextMenuStrip(this.components);
             this.turnOffToolStripMenuItem = new ToolStripMenuItem();
             this.rebootToolStripMenuItem = new ToolStripMenuItem();
-            this.lockScreenToolStripMenuItem = new ToolStripMenuItem();
+            this.logOffToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator1 = new ToolStripSeparator();
             this.newStartToolStripMenuItem = new ToolStripMenuItem();
             this.settingsToolStripMenuItem = new ToolStripMenuItem();
@@ -368,7 +368,7 @@ namespace NewStart
             this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] {
             this.turnOffToolStripMenuItem,
             this.rebootToolStripMenuItem,
-            this.lockScreenToolStripMenuItem,
+            this.logOffToolStripMenuItem,
             this.toolStripSeparator1,
             this.newStartToolStripMenuItem});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
@@ -388,12 +388,12 @@ namespace NewStart
             this.rebootToolStripMenuItem.Text = "Reboot";
             this.rebootToolStripMenuItem.Click += new EventHandler(this.rebootToolStripMenuItem_Click);
             // 
-            // lockScreenToolStripMenuItem
+            // logOffToolStripMenuItem
             // 
-            this.lockScreenToolStripMenuItem.Name = "lockScreenToolStripMenuItem";
-            this.lockScreenToolStripMenuItem.Size = new Size(152, 22);
-            this.lockScreenToolStripMenuItem.Text = "Log Off";
-            this.lockScreenToolStripMenuItem.Click += new EventHandler(this.lockScreenToolStripMenuItem_Click);
+            this.logOffToolStripMenuItem.Name = "logOffToolStripMenuItem";
+            this.logOffToolStripMenuItem.Size = new Size(152, 22);
+            this.logOffToolStripMenuItem.Text = "Log Off";
+            this.logOffToolStripMenuItem.Click += new EventHandler(this.logOffToolStripMenuItem_Click);
             // 
             // toolStripSeparator1
             // 
