@@ -42,7 +42,7 @@ namespace NewStart
             this.AutoSize = true;
             // Anchored left, right and bottom, the button stretches with its parent and stays at
             // the bottom.
-            this.Anchor = (AnchorStyles)(AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom);
+            this.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
             // The default Click of a UserControl fires for every mouse button, the MouseUp handler below raises it instead
             this.SetStyle(ControlStyles.StandardClick, false);
 
@@ -82,8 +82,7 @@ namespace NewStart
                     // here. The menu closes before the Click handlers run.
                     if (this.ParentForm.GetType() == typeof(MenuForm))
                     {
-                        MenuForm form = (MenuForm)this.ParentForm;
-                        form.Close();
+                        this.ParentForm.Close();
                     }
                 }
                 this.OnClick(e);

@@ -588,7 +588,7 @@ namespace NewStart
             if (e.Button == MouseButtons.Left)
             {
                 Process.Start(path);
-                ((MenuForm)this.ParentForm).Close();
+                this.ParentForm.Close();
             }
         }
 
