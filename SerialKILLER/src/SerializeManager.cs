@@ -29,21 +29,17 @@ namespace SerialKILLER
             {
                 if (SerializerType.Binary == type)
                 {
-                    var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    var formatter = new BinaryFormatter();
                     stream = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
                     formatter.Serialize(stream, VERSION);
                     formatter.Serialize(stream, settings);
                 }
                 else if (SerializerType.Xml == type)
                 {
-                    var formatter = new System.Xml.Serialization.XmlSerializer(typeof(T));
+                    var formatter = new XmlSerializer(typeof(T));
                     stream = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
                     formatter.Serialize(stream, settings);
                 }
-            }
-            catch
-            {
-                throw; // The caller has to know that the settings were not saved
             }
             finally
             {
@@ -61,7 +57,7 @@ namespace SerialKILLER
             {
                 if (SerializerType.Binary == type)
                 {
-                    var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    var formatter = new BinaryFormatter();
                     stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.None);
                     int isOurVersion = (int)formatter.Deserialize(stream);
                     Debug.Assert(isOurVersion == VERSION);
@@ -69,7 +65,7 @@ namespace SerialKILLER
                 }
                 else if (SerializerType.Xml == type)
                 {
-                    var formatter = new System.Xml.Serialization.XmlSerializer(typeof(T));
+                    var formatter = new XmlSerializer(typeof(T));
                     stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.None);
                     settings = (T)formatter.Deserialize(stream);
                 }
